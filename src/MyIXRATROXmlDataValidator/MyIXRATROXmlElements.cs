@@ -3,9 +3,6 @@ using System.Text;
 using System.Xml.Linq;
 using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.Linq;
 
 namespace MyIXRATROXmlDataValidator

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using System.Windows.Controls;
 using System.Globalization;
 using System.Collections;
 
