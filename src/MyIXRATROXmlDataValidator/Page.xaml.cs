@@ -704,9 +704,9 @@ namespace MyIXRATROXmlDataValidator
             // message. Index 6 is the button itself.
             ComboBox cb = objs[3] as ComboBox;
             String cbV = cb.SelectedItem.ToString();
-            // Index 0 is the "choose one " prompt, so an untouched row is checked as "text".
+            // Index 0 is the "choose one " prompt, so an untouched row is checked as "Text".
             if (cb.SelectedIndex == 0)
-                cbV = "text";
+                cbV = "Text";
 
             TextBox minl = objs[4] as TextBox;
             TextBox maxl = objs[5] as TextBox;
@@ -772,7 +772,7 @@ namespace MyIXRATROXmlDataValidator
                 ComboBox pcb = o[3] as ComboBox;
                 String cbV = pcb.SelectedItem.ToString();
                 if (pcb.SelectedIndex == 0)
-                    cbV = "text";
+                    cbV = "Text";
 
                 TextBox pminl = o[4] as TextBox;
                 TextBox pmaxl = o[5] as TextBox;

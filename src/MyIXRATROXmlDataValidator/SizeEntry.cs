@@ -100,9 +100,7 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length == 0 && this.maxLength.Length > 0) 
             {
-                // The message asks for a positive value, but only non-numbers and zero are
-                // rejected here. A negative MAX such as "-3" passes.
-                if (!int.TryParse(this.maxLength.Trim(),out strp2))
+                if (!int.TryParse(this.maxLength.Trim(),out strp2) || strp2 < 0)
                 {
                     this.errMessage = "MAX must be a positive integer value for this type.";
                 }
@@ -233,13 +231,13 @@ namespace MyIXRATROXmlDataValidator
         }//end of EvaluatePreConditionForByte()
 
         /// <summary>
-        /// AllowThousands lets "1,000" parse as 1000 when the current culture groups with commas.
-        /// There is no AllowLeadingSign flag, so a negative limit such as "-5" is rejected.
+        /// AllowThousands lets "1,000" parse as 1000 when the current culture groups with commas,
+        /// and AllowLeadingSign lets a negative limit such as "-5" through.
         /// </summary>
         private void EvaluatePreConditionForInt()
         {
             int strp1, strp2;
-            NumberStyles style = NumberStyles.AllowThousands;
+            NumberStyles style = NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign;
             CultureInfo culture = CultureInfo.CurrentCulture;
             strp1 = 0;
             strp2 = 0;

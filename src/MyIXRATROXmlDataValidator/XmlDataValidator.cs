@@ -58,10 +58,7 @@ namespace MyIXRATROXmlDataValidator
                             case "Int": { if (!dtv.IsInt(value)) { isCorrectType = false; orderOfElement = order; } } break;
                             case "Byte": { if (!dtv.IsByte(value)) { isCorrectType = false; orderOfElement = order; } } break;
                             case "Double": { if (!dtv.IsDouble(value)) { isCorrectType = false; orderOfElement = order; } } break;
-                            // This match is case-sensitive. It expects an uppercase "W", while
-                            // SizeEntry and IsCorrectSize expect a lowercase "w". Any other casing
-                            // hits the default branch and passes.
-                            case "Currency(W/O$)": { if (!dtv.IsDoubleW(value)) { isCorrectType = false; orderOfElement = order; } } break;
+                            case "Currency(w/o$)": { if (!dtv.IsDoubleW(value)) { isCorrectType = false; orderOfElement = order; } } break;
                             case "Datetime": { if (!dtv.IsDateTime(value)) { isCorrectType = false; orderOfElement = order; } } break;
                             case "Binary": { if (!dtv.IsBinary(value)) { isCorrectType = false; orderOfElement = order; } } break;
                             case "Hex": { if (!dtv.IsInHex(value)) { isCorrectType = false; orderOfElement = order; } } break;
