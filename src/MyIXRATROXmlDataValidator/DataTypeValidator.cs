@@ -10,8 +10,8 @@ namespace MyIXRATROXmlDataValidator
     /// </summary>
     public class DataTypeValidator
     {
-        private string[] partsOfSpeech = { "noun", "pronoun", "verb", "adjective", "adverb", "preposition", "conjunction", "interjection" };
-        private string[] imageExtensions = { "jpg", "jpeg", "png", "gif", "bmp" };
+        private static readonly string[] partsOfSpeech = { "noun", "pronoun", "verb", "adjective", "adverb", "preposition", "conjunction", "interjection" };
+        private static readonly string[] imageExtensions = { "jpg", "jpeg", "png", "gif", "bmp" };
 
         /// <summary>
         /// Any text passes but for control characters other than white space.
