@@ -27,32 +27,17 @@ namespace MyIXRATROXmlDataValidator
 
         public bool IsAlpha(string value)
         {
-            if (value.Length == 0) return false;
-            foreach (char c in value)
-            {
-                if (!char.IsLetter(c)) return false;
-            }
-            return true;
+            return IsNotEmptyAndEvery(value, char.IsLetter);
         }//end of IsAlpha()
 
         public bool IsAlphaNumeric(string value)
         {
-            if (value.Length == 0) return false;
-            foreach (char c in value)
-            {
-                if (!char.IsLetterOrDigit(c)) return false;
-            }
-            return true;
+            return IsNotEmptyAndEvery(value, char.IsLetterOrDigit);
         }//end of IsAlphaNumeric()
 
         public bool IsNumeric(string value)
         {
-            if (value.Length == 0) return false;
-            foreach (char c in value)
-            {
-                if (!char.IsDigit(c)) return false;
-            }
-            return true;
+            return IsNotEmptyAndEvery(value, char.IsDigit);
         }//end of IsNumeric()
 
         public bool IsInt(string value)
@@ -90,22 +75,12 @@ namespace MyIXRATROXmlDataValidator
 
         public bool IsBinary(string value)
         {
-            if (value.Length == 0) return false;
-            foreach (char c in value)
-            {
-                if (c != '0' && c != '1') return false;
-            }
-            return true;
+            return IsNotEmptyAndEvery(value, c => c == '0' || c == '1');
         }//end of IsBinary()
 
         public bool IsInHex(string value)
         {
-            if (value.Length == 0) return false;
-            foreach (char c in value)
-            {
-                if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F'))) return false;
-            }
-            return true;
+            return IsNotEmptyAndEvery(value, c => (c >= '0' && c <= '9') || (c >= 'a' && c <= 'f') || (c >= 'A' && c <= 'F'));
         }//end of IsInHex()
 
         public bool IsBoolean(string value)
@@ -183,5 +158,19 @@ namespace MyIXRATROXmlDataValidator
             }
             return true;
         }//end of IsPhoneNumbers()
+
+        /// <summary>
+        /// The shared form of the character rules: the value is not empty and every character
+        /// passes the rule.
+        /// </summary>
+        private static bool IsNotEmptyAndEvery(string value, Func<char, bool> rule)
+        {
+            if (value.Length == 0) return false;
+            foreach (char c in value)
+            {
+                if (!rule(c)) return false;
+            }
+            return true;
+        }//end of IsNotEmptyAndEvery()
     }//end of class DataTypeValidator
 }//end of namespace MyIXRATROXmlDataValidator
