@@ -190,7 +190,7 @@ namespace MyIXRATROXmlDataValidator
                 }
                 else if( strType == SizeDataType.Int)
                 {
-                    iMin = int.Parse(minSize);
+                    iMin = int.Parse(minSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
                     if (intValue < iMin) isLess = false;
                 }
@@ -240,7 +240,7 @@ namespace MyIXRATROXmlDataValidator
                 }
                 else if (strType == SizeDataType.Int)
                 {
-                    iMax = int.Parse(maxSize);
+                    iMax = int.Parse(maxSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
                     if (intValue > iMax) isMore = false;
                 }
@@ -288,8 +288,8 @@ namespace MyIXRATROXmlDataValidator
                 }
                 else if (strType == SizeDataType.Int)
                 {
-                    iMin = int.Parse(minSize);
-                    iMax = int.Parse(maxSize);
+                    iMin = int.Parse(minSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
+                    iMax = int.Parse(maxSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
                     if (intValue > iMax || intValue < iMin) isEqual = false;
                 }

@@ -34,6 +34,7 @@ namespace MyIXRATROXmlDataValidator.Tests
         [InlineData("label", "Text", 2, "", "5", 1)]
         [InlineData("label", "Text", 1, "4", "", 2)]
         [InlineData("qty", "Int", 3, "1", "10", 1)]
+        [InlineData("qty", "Int", 1, "1,000", "", 0)]
         [InlineData("cost", "Double", 1, "3", "", 1)]
         [InlineData("cost", "Currency(w/o$)", 2, "", "9", 2)]
         [InlineData("image", "Image Files", 3, "3", "5", 1)]
