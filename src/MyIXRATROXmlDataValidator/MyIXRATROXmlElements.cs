@@ -55,22 +55,20 @@ namespace MyIXRATROXmlDataValidator
             // the same test or the indexing goes out of range.
             numCh = numOfChWithChildren();
             ElementsWithChildren[] eWithCh = new ElementsWithChildren[numCh];
-            int num1 = 0;
-            int lastNum = 0;
+            int index = 0;
 
             foreach (XElement e in ele)
             {
                 if (e.HasElements)
                 {
-                    eWithCh[num1] = new ElementsWithChildren()
+                    eWithCh[index] = new ElementsWithChildren()
                     {
                         lvlOfElement = Enumerable.Count(e.Ancestors()) - 1,
                         nameOfElement = e.Name.ToString(),
                         nameOfParent = e.Parent.Name.ToString(),
                         numOfNodes = Enumerable.Count(e.Elements())
                     };
-                    lastNum = num1;
-                    num1++;
+                    index++;
                 }
             }
             return eWithCh;
@@ -84,21 +82,19 @@ namespace MyIXRATROXmlDataValidator
         public ElementsWithNoChildren[] ElementsWithNoChild(string eleName)
         {
             IEnumerable<XElement> ele = doc.Descendants();
-            int num1 = numOfChWithChildren();
             int num2 = numOfChWithNoChildren();
             ElementsWithNoChildren[] entriesWithNoCh = new ElementsWithNoChildren[num2];
-            int num4 = 0;
-            int lastNum = 0;
+            int index = 0;
 
             foreach (XElement e in ele)
             {
                 if (!e.HasElements)
                 {
-                    // If building one entry throws, its slot is left null but num4 still advances.
+                    // If building one entry throws, its slot is left null but index still advances.
                     // This keeps later entries at their document positions.
                     try
                     {
-                        entriesWithNoCh[num4] = new ElementsWithNoChildren()
+                        entriesWithNoCh[index] = new ElementsWithNoChildren()
                         {
                             PathLvl = Enumerable.Count(e.Ancestors()) - 1,
                             PartEle = e.Parent.Name.ToString(),
@@ -108,8 +104,7 @@ namespace MyIXRATROXmlDataValidator
                         };
                     }
                     catch (Exception ex) { Console.WriteLine(ex.Message); }
-                    lastNum = num4;
-                    num4++;
+                    index++;
                 }
             }
             return entriesWithNoCh;

@@ -37,7 +37,6 @@ namespace MyIXRATROXmlDataValidator
             int order = 0;
 
             IEnumerable<XElement> items = doc.Descendants(elementName);
-            int numOfItems = Enumerable.Count(items);
 
             foreach (var item in items)
             {
@@ -92,16 +91,14 @@ namespace MyIXRATROXmlDataValidator
         private string currentWord(int turnNum)
         {
             string str = string.Empty;
-            string cStr = string.Empty;
             int code = 0;
 
             IEnumerable<XElement> pointNames = doc.Descendants("name");
             foreach (XElement vName in pointNames)
             {
-                cStr = vName.Value;
                 if (code == turnNum)
                 {
-                    str = cStr;
+                    str = vName.Value;
                     break;
                 }
                 code++;
@@ -143,7 +140,6 @@ namespace MyIXRATROXmlDataValidator
             if (sizeType != SizeDataType.None)
             {
                 IEnumerable<XElement> items = doc.Descendants(elementName);
-                int numOfItems = Enumerable.Count(items);
 
                 foreach (var item in items)
                 {
@@ -335,7 +331,6 @@ namespace MyIXRATROXmlDataValidator
             int order = 0;                        
             
             IEnumerable<XElement> items = doc.Descendants(elementName);
-            int numOfItems = Enumerable.Count(items);
 
             if (isRequired)
             {
