@@ -87,9 +87,9 @@ namespace MyIXRATROXmlDataValidator
         /// </summary>
         private void EvaluatePreConditionForString()
         {
-            int strp1, strp2;
-            strp1 = 0;
-            strp2 = 0;
+            int iMin, iMax;
+            iMin = 0;
+            iMax = 0;
 
             // The emptiness tests use the raw Length, so a limit of only spaces counts as set. It
             // then fails to parse after Trim.
@@ -100,13 +100,13 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length == 0 && this.maxLength.Length > 0) 
             {
-                if (!int.TryParse(this.maxLength.Trim(),out strp2) || strp2 < 0)
+                if (!int.TryParse(this.maxLength.Trim(),out iMax) || iMax < 0)
                 {
                     this.errMessage = "MAX must be a positive integer value for this type.";
                 }
                 else
                 {
-                    if (strp2 == 0) { this.errMessage = "MAX can't be 0."; }
+                    if (iMax == 0) { this.errMessage = "MAX can't be 0."; }
                     else
                     {
                         this.isPassed = true;
@@ -116,11 +116,11 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length > 0 && this.maxLength.Length == 0) 
             {
-                if (!int.TryParse(this.minLength.Trim(), out strp1) || strp1 < 0)
+                if (!int.TryParse(this.minLength.Trim(), out iMin) || iMin < 0)
                 {
                     this.errMessage = "MIN must be a positive integer value for this type.";
                 }
-                else if(strp1 == 0 && this.Required) 
+                else if(iMin == 0 && this.Required) 
                 {
                     this.errMessage = "Required field can't have 0 size value!";
                 }
@@ -132,7 +132,7 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length > 0 && this.maxLength.Length > 0) 
             {
-                if( !int.TryParse(this.minLength.Trim(), out strp1) || !int.TryParse(this.maxLength.Trim(), out strp2) )
+                if( !int.TryParse(this.minLength.Trim(), out iMin) || !int.TryParse(this.maxLength.Trim(), out iMax) )
                 {
                     this.errMessage = "Both MIN & MAX size must be a positive integer value for this type.";
                 }
@@ -140,19 +140,19 @@ namespace MyIXRATROXmlDataValidator
                 {
                     // These tests run in order, so MIN 0 and MAX 0 gives the "both 0" message
                     // before the required check. MIN 5 with MAX 3 reaches the last test and fails.
-                    if( strp2 < 0 || strp1 < 0)
+                    if( iMax < 0 || iMin < 0)
                     {
                         this.errMessage = "Both MIN & MAX size must be a positive integer value for this type.";
                     }
-                    else if (strp2 == 0 && strp1 == 0)
+                    else if (iMax == 0 && iMin == 0)
                     {
                         this.errMessage = "Both MIN & MAX size can not be 0.";
                     }
-                    else if (strp1 == 0 && this.Required)
+                    else if (iMin == 0 && this.Required)
                     {
                         this.errMessage = "Required field can't have 0 MIN value.";
                     }
-                    else if (strp2 < strp1)
+                    else if (iMax < iMin)
                     {
                         this.errMessage = "MAX can not be less than the MIN value.";
                     }
@@ -236,11 +236,11 @@ namespace MyIXRATROXmlDataValidator
         /// </summary>
         private void EvaluatePreConditionForInt()
         {
-            int strp1, strp2;
+            int iMin, iMax;
             NumberStyles style = NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign;
             CultureInfo culture = CultureInfo.CurrentCulture;
-            strp1 = 0;
-            strp2 = 0;
+            iMin = 0;
+            iMax = 0;
 
             if (this.minLength.Length == 0 && this.maxLength.Length == 0)
             {
@@ -251,7 +251,7 @@ namespace MyIXRATROXmlDataValidator
             {
                 // Neither limit alone has a range check, so any integer is accepted as a lone MIN
                 // or MAX.
-                if (!int.TryParse(this.minLength.Trim(), style, culture, out strp1))
+                if (!int.TryParse(this.minLength.Trim(), style, culture, out iMin))
                 {
                     this.errMessage = "Min must have an integer value!";
                 }
@@ -263,7 +263,7 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length == 0 && this.maxLength.Length > 0)
             {
-                if (!int.TryParse(this.maxLength.Trim(), style, culture, out strp2))
+                if (!int.TryParse(this.maxLength.Trim(), style, culture, out iMax))
                 {
                     this.errMessage = "Max must have an integer value!";
                 }
@@ -275,11 +275,11 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length > 0 && this.maxLength.Length > 0)
             {
-                if (!int.TryParse(this.minLength.Trim(), style, culture, out strp1) || !int.TryParse(this.maxLength.Trim(), style, culture, out strp2))
+                if (!int.TryParse(this.minLength.Trim(), style, culture, out iMin) || !int.TryParse(this.maxLength.Trim(), style, culture, out iMax))
                 {
                     this.errMessage = "Both Min & Max value must be in integer value!";
                 }
-                else if (strp1 > strp2)
+                else if (iMin > iMax)
                 {
                     this.errMessage = "Max value must be greater than or equal to Min!";
                 }
@@ -298,11 +298,11 @@ namespace MyIXRATROXmlDataValidator
         /// </summary>
         private void EvaluatePreConditionForDouble()
         {
-            double strp1, strp2;
+            double doubleMin, doubleMax;
             NumberStyles style = NumberStyles.Number;
             CultureInfo culture = CultureInfo.CurrentCulture;
-            strp1 = 0;
-            strp2 = 0;
+            doubleMin = 0;
+            doubleMax = 0;
 
             if (this.minLength.Length == 0 && this.maxLength.Length == 0)
             {
@@ -311,7 +311,7 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length > 0 && this.maxLength.Length == 0)
             {
-                if (!double.TryParse(this.minLength.Trim(), style, culture , out strp1))
+                if (!double.TryParse(this.minLength.Trim(), style, culture , out doubleMin))
                 {
                     this.errMessage = "Min must have a double value!";
                 }
@@ -323,7 +323,7 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length == 0 && this.maxLength.Length > 0)
             {
-                if (!double.TryParse(this.maxLength.Trim(), style, culture, out strp2))
+                if (!double.TryParse(this.maxLength.Trim(), style, culture, out doubleMax))
                 {
                     this.errMessage = "Max must have a double value!";
                 }
@@ -335,11 +335,11 @@ namespace MyIXRATROXmlDataValidator
             }
             else if (this.minLength.Length > 0 && this.maxLength.Length > 0)
             {
-                if (!double.TryParse(this.minLength.Trim(), style, culture, out strp1) || !double.TryParse(this.maxLength.Trim(), style, culture, out strp2))
+                if (!double.TryParse(this.minLength.Trim(), style, culture, out doubleMin) || !double.TryParse(this.maxLength.Trim(), style, culture, out doubleMax))
                 {
                     this.errMessage = "Both Min & Max value must be in double!";
                 }
-                else if (strp1 > strp2)
+                else if (doubleMin > doubleMax)
                 {
                     this.errMessage = "Max value must be greater than or equal to Min!";
                 }
