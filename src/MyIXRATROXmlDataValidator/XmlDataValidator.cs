@@ -40,7 +40,7 @@ namespace MyIXRATROXmlDataValidator
 
             foreach (var item in items)
             {
-                // treeLevel + 1 undoes the -1 used in MyIXRATROElements. For example, a level-0
+                // treeLevel + 1 undoes the -1 used in MyIXRATROXmlElements. For example, a level-0
                 // element has exactly one ancestor, the root.
                 if (item.Parent.Name == parentName && item.Name == elementName && Enumerable.Count(item.Ancestors()) == (treeLevel + 1))
                 {
@@ -171,7 +171,7 @@ namespace MyIXRATROXmlDataValidator
         /// </summary>
         private bool IsFound_Min(string strValue, SizeDataType strType, string minSize)
         {
-            bool isLess = true;
+            bool isAtLeastMin = true;
             NumberStyles styleNum1 = NumberStyles.Number;
             // Data values may carry the culture's currency symbol, but the limits may not. For
             // example, "$5.00" parses as a value in an en-US culture.
@@ -182,25 +182,25 @@ namespace MyIXRATROXmlDataValidator
                 int iMin;
                 if( strType == SizeDataType.Text) {
                     iMin = int.Parse(minSize);
-                    if (strValue.Length < iMin) isLess = false;
+                    if (strValue.Length < iMin) isAtLeastMin = false;
                 }
                 else if( strType == SizeDataType.Int)
                 {
                     iMin = int.Parse(minSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
-                    if (intValue < iMin) isLess = false;
+                    if (intValue < iMin) isAtLeastMin = false;
                 }
                 else if (strType == SizeDataType.Byte)
                 {
                     byte byteMin = byte.Parse(minSize);
                     byte byteValue = byte.Parse(strValue);
-                    if (byteValue < byteMin) isLess = false;
+                    if (byteValue < byteMin) isAtLeastMin = false;
                 }
                 else if (strType == SizeDataType.Double)
                 {
                     double doubleMin = double.Parse(minSize,styleNum1, culture);
                     double doubleValue = double.Parse(strValue, styleNum2, culture);
-                    if (doubleValue < doubleMin) isLess = false;
+                    if (doubleValue < doubleMin) isAtLeastMin = false;
                 }
                 else if (strType == SizeDataType.File)
                 {
@@ -211,18 +211,18 @@ namespace MyIXRATROXmlDataValidator
                     int iMinSize = int.Parse(minSize);
                     int last = strValue.LastIndexOf(cDot);
                     int size = strValue.Substring(0,last).Length;
-                    if (size < iMinSize) { isLess = false; }
+                    if (size < iMinSize) { isAtLeastMin = false; }
                 }
             }
             catch (Exception e) { Console.WriteLine(e.Message); }
-            return isLess;
+            return isAtLeastMin;
         }//end of IsFound_Min
 
 
 
         private bool IsFound_Max(string strValue, SizeDataType strType, string maxSize)
         {
-            bool isMore = true;
+            bool isAtMostMax = true;
             NumberStyles styleNum1 = NumberStyles.Number;
             NumberStyles styleNum2 = NumberStyles.Number | NumberStyles.AllowCurrencySymbol;
             CultureInfo culture = CultureInfo.CurrentCulture;
@@ -232,25 +232,25 @@ namespace MyIXRATROXmlDataValidator
                 if (strType == SizeDataType.Text)
                 {
                     iMax = int.Parse(maxSize);
-                    if (strValue.Length > iMax) isMore = false;
+                    if (strValue.Length > iMax) isAtMostMax = false;
                 }
                 else if (strType == SizeDataType.Int)
                 {
                     iMax = int.Parse(maxSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
-                    if (intValue > iMax) isMore = false;
+                    if (intValue > iMax) isAtMostMax = false;
                 }
                 else if (strType == SizeDataType.Byte)
                 {
                     byte byteMax = byte.Parse(maxSize);
                     byte byteValue = byte.Parse(strValue);
-                    if (byteValue > byteMax) isMore = false;
+                    if (byteValue > byteMax) isAtMostMax = false;
                 }
                 else if (strType == SizeDataType.Double)
                 {
                     double doubleMax = double.Parse(maxSize, styleNum1, culture);
                     double doubleValue = double.Parse(strValue, styleNum2, culture);
-                    if (doubleValue > doubleMax) isMore = false;
+                    if (doubleValue > doubleMax) isAtMostMax = false;
                 }
                 else if (strType == SizeDataType.File)
                 {
@@ -258,18 +258,18 @@ namespace MyIXRATROXmlDataValidator
                     int iMaxSize = int.Parse(maxSize);
                     int last = strValue.LastIndexOf(cDot);
                     int size = strValue.Substring(0, last).Length;
-                    if (size > iMaxSize) { isMore = false; }
+                    if (size > iMaxSize) { isAtMostMax = false; }
                 }
             }
             catch (Exception e) { Console.WriteLine(e.Message); }
-            return isMore;
+            return isAtMostMax;
         }//end of IsFound_Max()
 
 
 
         private bool IsFound_MinMax(string strValue, SizeDataType strType, string minSize, string maxSize)
         {
-            bool isEqual = true;
+            bool isInRange = true;
             NumberStyles styleNum1 = NumberStyles.Number;
             NumberStyles styleNum2 = NumberStyles.Number | NumberStyles.AllowCurrencySymbol;
             CultureInfo culture = CultureInfo.CurrentCulture;
@@ -280,28 +280,28 @@ namespace MyIXRATROXmlDataValidator
                 {
                     iMin = int.Parse(minSize);
                     iMax = int.Parse(maxSize);
-                    if (strValue.Length > iMax || strValue.Length < iMin) isEqual = false;
+                    if (strValue.Length > iMax || strValue.Length < iMin) isInRange = false;
                 }
                 else if (strType == SizeDataType.Int)
                 {
                     iMin = int.Parse(minSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     iMax = int.Parse(maxSize, NumberStyles.Integer | NumberStyles.AllowThousands, culture);
                     int intValue = int.Parse(strValue);
-                    if (intValue > iMax || intValue < iMin) isEqual = false;
+                    if (intValue > iMax || intValue < iMin) isInRange = false;
                 }
                 else if (strType == SizeDataType.Byte)
                 {
                     byte byteMin = byte.Parse(minSize);
                     byte byteMax = byte.Parse(maxSize);
                     byte byteValue = byte.Parse(strValue);
-                    if (byteValue > byteMax || byteValue < byteMin) isEqual = false;
+                    if (byteValue > byteMax || byteValue < byteMin) isInRange = false;
                 }
                 else if (strType == SizeDataType.Double)
                 {
                     double doubleMin = double.Parse(minSize, styleNum1, culture);
                     double doubleMax = double.Parse(maxSize, styleNum1, culture);
                     double doubleValue = double.Parse(strValue, styleNum2, culture);
-                    if (doubleValue > doubleMax || doubleValue < doubleMin) isEqual = false;
+                    if (doubleValue > doubleMax || doubleValue < doubleMin) isInRange = false;
                 }
                 else if (strType == SizeDataType.File)
                 {
@@ -310,12 +310,12 @@ namespace MyIXRATROXmlDataValidator
                     int iMaxSize = int.Parse(maxSize);
                     int last = strValue.LastIndexOf(cDot);
                     int size = strValue.Substring(0, last).Length;
-                    if (size < iMinSize || size > iMaxSize) { isEqual = false; }
+                    if (size < iMinSize || size > iMaxSize) { isInRange = false; }
                 }
 
             }
             catch (Exception e) { Console.WriteLine(e.Message); }
-            return isEqual;
+            return isInRange;
         }//end of IsFound_MinMax()
 
 
