@@ -61,12 +61,8 @@ namespace MyIXRATROXmlDataValidator
                 noChild = (MyXmlEle.ElementsWithNoChild(MyXmlEle.NameOfRoot)).Count();        // # OF ELEMENTS W/O CHILDEREN IN THE FILE
                 withChild = (MyXmlEle.ElementsWithChild(MyXmlEle.NameOfRoot)).Count();        // # OF ELEMNETS W/ CHILDREN IN THE FILE
                      
-                ElementsWithNoChildren[] ElementsToDisplay = new ElementsWithNoChildren[withChild];
-                // The array created just above is replaced by the returned array, so only the
-                // second assignment matters. The same holds for EWNC below.
-                ElementsToDisplay = MyXmlEle.ElementsWithNoChild(MyXmlEle.NameOfRoot);
+                ElementsWithNoChildren[] ElementsToDisplay = MyXmlEle.ElementsWithNoChild(MyXmlEle.NameOfRoot);
 
-                EWNC = new ElementsWithNoChildren[withChild];
                 EWNC = MyXmlEle.ElementsWithNoChild(MyXmlEle.NameOfRoot);
 
 
@@ -227,9 +223,6 @@ namespace MyIXRATROXmlDataValidator
         /// </summary>
         void Next_Click(object sender, RoutedEventArgs e)
         {
-            // trackerNext is read but never used. Paging reads tracker again inside
-            // FillUpDataPanel.
-            int trackerNext = Convert.ToInt32(tracker.Text);
             CanvasHeader.Children.Clear();
             Panel1.Children.Clear();
             Panel1.Children.Add(newStackPanel());
@@ -239,9 +232,8 @@ namespace MyIXRATROXmlDataValidator
             //Find Siblings to eliminate
             FindSiblings(ref EWNC, out itemsToDelete);
 
-            int itemToDelete2 = itemsToDelete;
             //Clean up the container
-            CleanUPContainer(ref EWNC, itemToDelete2);
+            CleanUPContainer(ref EWNC, itemsToDelete);
 
             DisplayEleInfo(EWNC.Length);
             // #OF DISTINCTIVE ELEMENTS W/ NO CHID
@@ -252,7 +244,6 @@ namespace MyIXRATROXmlDataValidator
 
         void Previous_Click(object sender, RoutedEventArgs e)
         {
-            int trackerPrev = Convert.ToInt32(tracker.Text);
             CanvasHeader.Children.Clear();
             Panel1.Children.Clear();
             Panel1.Children.Add(newStackPanel());
@@ -262,9 +253,8 @@ namespace MyIXRATROXmlDataValidator
             //Find Siblings to eliminate
             FindSiblings(ref EWNC, out itemsToDelete);
 
-            int itemToDelete2 = itemsToDelete;
             //Clean up the container
-            CleanUPContainer(ref EWNC, itemToDelete2);
+            CleanUPContainer(ref EWNC, itemsToDelete);
 
             DisplayEleInfo(EWNC.Length);
             // #OF DISTINCTIVE ELEMENTS W/ NO CHID
@@ -715,9 +705,6 @@ namespace MyIXRATROXmlDataValidator
             message1.Text = " ";
 
 
-            DataTypeValidator dtv = new DataTypeValidator();
-
-
             // Min and max are trimmed before SizeEntry parses them. The checkbox state is passed
             // as a plain bool, so an indeterminate (null) state counts as not required.
             SizeEntry psn = new SizeEntry((minl.Text).Trim(), (maxl.Text).Trim(), (chb.IsChecked == true));
@@ -752,34 +739,28 @@ namespace MyIXRATROXmlDataValidator
         {
             try
             {
-                object[] o = new object[objs.Length];
-                for (int i = 0; i < objs.Length; i++)
-                {
-                    o[i] = objs[i];
-                }
-
-                TextBlock ptextBlocki = o[0] as TextBlock;
+                TextBlock ptextBlocki = objs[0] as TextBlock;
                 // Column 0 holds PathLvl as text, so it converts back to the same int that was
                 // used to build the row.
                 int ptini = Convert.ToInt32(ptextBlocki.Text.Trim());
 
-                TextBlock ptextBlockp = o[1] as TextBlock;
+                TextBlock ptextBlockp = objs[1] as TextBlock;
                 string ptstrp = ptextBlockp.Text;
 
-                TextBlock ptextBlocke = o[2] as TextBlock;
+                TextBlock ptextBlocke = objs[2] as TextBlock;
                 string ptstre = ptextBlocke.Text;
 
-                ComboBox pcb = o[3] as ComboBox;
+                ComboBox pcb = objs[3] as ComboBox;
                 String cbV = pcb.SelectedItem.ToString();
                 if (pcb.SelectedIndex == 0)
                     cbV = "Text";
 
-                TextBox pminl = o[4] as TextBox;
-                TextBox pmaxl = o[5] as TextBox;
+                TextBox pminl = objs[4] as TextBox;
+                TextBox pmaxl = objs[5] as TextBox;
                 String minS = pminl.Text.Trim();
                 String maxS = pmaxl.Text.Trim();
 
-                CheckBox pchb = o[7] as CheckBox;
+                CheckBox pchb = objs[7] as CheckBox;
                 pchb.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                 pchb.Width = 30;
 
@@ -790,7 +771,7 @@ namespace MyIXRATROXmlDataValidator
                 }
 
 
-                TextBlock message = o[8] as TextBlock;
+                TextBlock message = objs[8] as TextBlock;
                 // The row's own message starts small and faded here. The storyboard then grows it
                 // to 12 and full opacity so that each new result stands out.
                 message.FontSize = 8;
@@ -921,10 +902,6 @@ namespace MyIXRATROXmlDataValidator
         private void FindSiblings(ref ElementsWithNoChildren[] eleNoCh, out int itemsToDelete )
         {
             int numOfItems = eleNoCh.Length;
-            ElementsWithNoChildren[] tempContainer = new ElementsWithNoChildren[numOfItems];
-            // tempContainer refers to the caller's array, not a copy, so the marks land directly
-            // in eleNoCh.
-            tempContainer = eleNoCh;
 
 
             int pLvl;
@@ -934,22 +911,22 @@ namespace MyIXRATROXmlDataValidator
             {
                 try
                 {
-                    pLvl = tempContainer[i].PathLvl;
-                    string part_ele = tempContainer[i].PartEle;
-                    string ele = tempContainer[i].EleName;
+                    pLvl = eleNoCh[i].PathLvl;
+                    string part_ele = eleNoCh[i].PartEle;
+                    string ele = eleNoCh[i].EleName;
 
                     for (int j = 0; j < numOfItems; j++)
                     {
                         // Entries already marked are skipped, so a duplicate is counted once. The
                         // size that CleanUPContainer computes depends on that count being exact.
-                        if (i != j && tempContainer[j].PathLvl != -1)
+                        if (i != j && eleNoCh[j].PathLvl != -1)
                         {
-                            if (pLvl == tempContainer[j].PathLvl)
+                            if (pLvl == eleNoCh[j].PathLvl)
                             {
-                                if (part_ele == tempContainer[j].PartEle && ele == tempContainer[j].EleName)
+                                if (part_ele == eleNoCh[j].PartEle && ele == eleNoCh[j].EleName)
                                 {
                                     //mark it
-                                    tempContainer[j].PathLvl = -1;
+                                    eleNoCh[j].PathLvl = -1;
                                     tempS++;
                                 }
                             }
@@ -966,7 +943,6 @@ namespace MyIXRATROXmlDataValidator
 
             }
 
-            eleNoCh = tempContainer;
             itemsToDelete = tempS;
         }
 
