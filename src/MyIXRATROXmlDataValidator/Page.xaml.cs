@@ -668,20 +668,20 @@ namespace MyIXRATROXmlDataValidator
             message.FontWeight = FontWeights.Bold;
             message.FontSize = 0;
             Duration duration = new Duration(TimeSpan.FromSeconds(0.2));
-            DoubleAnimation daniY = new DoubleAnimation();
-            DoubleAnimation daniX = new DoubleAnimation();
-            daniY.Duration = duration;
-            daniX.Duration = duration;
+            DoubleAnimation daniSize = new DoubleAnimation();
+            DoubleAnimation daniOpacity = new DoubleAnimation();
+            daniSize.Duration = duration;
+            daniOpacity.Duration = duration;
             Storyboard storyBoard = new Storyboard();
             storyBoard.Duration = duration;
-            storyBoard.Children.Add(daniY);
-            storyBoard.Children.Add(daniX);
-            Storyboard.SetTarget(daniY, message);
-            Storyboard.SetTarget(daniX, message);
-            Storyboard.SetTargetProperty(daniY, new PropertyPath("(FontSize)"));
-            Storyboard.SetTargetProperty(daniX, new PropertyPath("(UIElement.Opacity)"));
-            daniY.To = 12;
-            daniX.To = 1.0;
+            storyBoard.Children.Add(daniSize);
+            storyBoard.Children.Add(daniOpacity);
+            Storyboard.SetTarget(daniSize, message);
+            Storyboard.SetTarget(daniOpacity, message);
+            Storyboard.SetTargetProperty(daniSize, new PropertyPath("(FontSize)"));
+            Storyboard.SetTargetProperty(daniOpacity, new PropertyPath("(UIElement.Opacity)"));
+            daniSize.To = 12;
+            daniOpacity.To = 1.0;
 
             int imax = psp.Children.Count();
             object[] objs = new object[psp.Children.Count()];
@@ -707,21 +707,21 @@ namespace MyIXRATROXmlDataValidator
 
             // Min and max are trimmed before SizeEntry parses them. The checkbox state is passed
             // as a plain bool, so an indeterminate (null) state counts as not required.
-            SizeEntry psn = new SizeEntry((minl.Text).Trim(), (maxl.Text).Trim(), (chb.IsChecked == true));
+            SizeEntry sizeEntry = new SizeEntry((minl.Text).Trim(), (maxl.Text).Trim(), (chb.IsChecked == true));
 
-            psn.EvaluateEntry(cbV);
+            sizeEntry.EvaluateEntry(cbV);
             // EntryStatus is read once the entry has been evaluated, and it is passed on so that
             // IsCorrectSize knows which limits were given.
-            byte psnSt = psn.EntryStatus;
+            byte sizeStatus = sizeEntry.EntryStatus;
 
-            if ((psn.IsSizeEntryCorrect) == false)
+            if ((sizeEntry.IsSizeEntryCorrect) == false)
             {
                 // The storyboard is registered under a key in the panel's resources before it
                 // starts. The resources are cleared afterwards so the same key can be added again
                 // on the next click without a duplicate-key error.
                 ps.Resources.Add("key_id", storyBoard);
                 storyBoard.Begin();
-                message.Text = "-> " + psn.errorMessage + " <-";
+                message.Text = "-> " + sizeEntry.errorMessage + " <-";
                 ps.Resources.Clear();
             }
 
@@ -730,7 +730,7 @@ namespace MyIXRATROXmlDataValidator
                 message.Text = " ";
                 // Data is only checked against the file once the size entry itself is accepted.
                 // Otherwise only the entry error is shown.
-                EvaluateObjects(objs, psnSt);
+                EvaluateObjects(objs, sizeStatus);
             }
 
         }
@@ -781,20 +781,20 @@ namespace MyIXRATROXmlDataValidator
                 StackPanel ps = (StackPanel)message.Parent;
 
                 Duration duration = new Duration(TimeSpan.FromSeconds(0.2));
-                DoubleAnimation daniY = new DoubleAnimation();
-                DoubleAnimation daniX = new DoubleAnimation();
-                daniY.Duration = duration;
-                daniX.Duration = duration;
+                DoubleAnimation daniSize = new DoubleAnimation();
+                DoubleAnimation daniOpacity = new DoubleAnimation();
+                daniSize.Duration = duration;
+                daniOpacity.Duration = duration;
                 Storyboard storyBoard = new Storyboard();
                 storyBoard.Duration = duration;
-                storyBoard.Children.Add(daniY);
-                storyBoard.Children.Add(daniX);
-                Storyboard.SetTarget(daniY, message);
-                Storyboard.SetTarget(daniX, message);
-                Storyboard.SetTargetProperty(daniY, new PropertyPath("(FontSize)"));
-                Storyboard.SetTargetProperty(daniX, new PropertyPath("(UIElement.Opacity)"));
-                daniY.To = 12;
-                daniX.To = 1.0;
+                storyBoard.Children.Add(daniSize);
+                storyBoard.Children.Add(daniOpacity);
+                Storyboard.SetTarget(daniSize, message);
+                Storyboard.SetTarget(daniOpacity, message);
+                Storyboard.SetTargetProperty(daniSize, new PropertyPath("(FontSize)"));
+                Storyboard.SetTargetProperty(daniOpacity, new PropertyPath("(UIElement.Opacity)"));
+                daniSize.To = 12;
+                daniOpacity.To = 1.0;
 
                 // A new validator is made for each submit, so every check reads the file by its
                 // current FileName.
@@ -905,7 +905,7 @@ namespace MyIXRATROXmlDataValidator
 
 
             int pLvl;
-            int tempS = 0;
+            int numMarked = 0;
 
             for (int i = 0; i < numOfItems; i++)
             {
@@ -927,7 +927,7 @@ namespace MyIXRATROXmlDataValidator
                                 {
                                     //mark it
                                     eleNoCh[j].PathLvl = -1;
-                                    tempS++;
+                                    numMarked++;
                                 }
                             }
 
@@ -943,7 +943,7 @@ namespace MyIXRATROXmlDataValidator
 
             }
 
-            itemsToDelete = tempS;
+            itemsToDelete = numMarked;
         }
 
         /// <summary>
@@ -956,7 +956,7 @@ namespace MyIXRATROXmlDataValidator
             int numOfItems = eleNoCh.Length;
             ElementsWithNoChildren[] tempContainer = new ElementsWithNoChildren[numOfItems - itemsToDelete];
 
-            int tempCL = 0;
+            int numKept = 0;
 
             // Kept entries stay in their original order, and that order sets which row index each
             // element gets in the page.
@@ -966,8 +966,8 @@ namespace MyIXRATROXmlDataValidator
                 {
                     if (eleNoCh[i].PathLvl != -1)
                     {
-                        tempContainer[tempCL] = eleNoCh[i];
-                        tempCL++;
+                        tempContainer[numKept] = eleNoCh[i];
+                        numKept++;
 
                     }
 
